@@ -12,7 +12,7 @@ public class Player_PC : MonoBehaviour {
 	/// The action text is rebuilt only when the nearest object of interest changes.
 	/// </summary>
 	public Transform oldTargetTransform;	//only change the text when this changes, bb;
-	public SmoothLookAt sla;
+	public SmoothLookAt_PC sla;
 	public Transform slaTarget;
 	public float minMouseDistance = 2f;
 	public float maxMouseDistance = 4f;
