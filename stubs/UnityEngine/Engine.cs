@@ -62,9 +62,9 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.timeSinceLevelLoad += deltaTime;
             Input.NextFrame();
-            MouseMessages();
             foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => !s.awoken).ToList()) { script.awoken = true; script.Call("Awake"); }
             foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => s.enabled && !s.started).ToList()) { script.started = true; script.Call("Start"); }
+            MouseMessages();
             Each("Update");
             foreach (Animation animation in Live<Animation>().ToList()) animation.Advance(deltaTime);
             Physics.Step(deltaTime);
