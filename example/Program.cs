@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public static class Program
 {
@@ -43,7 +44,11 @@ public static class Program
                 for (int frames = (int)Math.Round(float.Parse(word[1]) / FrameLength); frames > 0 && Engine.running; frames--) Engine.Frame(FrameLength);
                 break;
             case "size": Screen.SetResolution(int.Parse(word[1]), int.Parse(word[2]), false); break;
-            case "show": Console.Write(Engine.Dump()); break;
+            case "show":
+                Console.Write(Engine.Dump());
+                foreach (Player_PC player in Object.FindObjectsOfType(typeof(Player_PC))) Console.WriteLine("Player hearts " + player.hearts);
+                foreach (Enemy_PC enemy in Object.FindObjectsOfType(typeof(Enemy_PC))) Console.WriteLine("Enemy health " + enemy.health + (enemy.seesPlayer ? ", sees the player" : "") + (enemy.hiding ? ", hiding" : "") + (enemy.stoppingHiding ? ", surfacing" : ""));
+                break;
             case "quit": Application.Quit(); break;
             default: Console.WriteLine("unknown command: " + line); break;
         }
@@ -156,8 +161,10 @@ public static class Program
         Add<PlayerBody_PC>(shield);
         player.rendererList.Add(Add<Renderer>(body));
         player.rendererList.Add(Add<Renderer>(shield));
-        GameObject sword = Make("Sword", playerObject.transform, new Vector3(0.3f, 0, 0.8f), 9);
+        GameObject sword = Make("Sword", playerObject.transform, new Vector3(0.2f, -0.3f, 1.5f), 9);
         player.swordAudio = Audio(sword, "swordSwing");
+        Box(sword, new Vector3(0.2f, 0.2f, 2f), true);
+        Add<Sword_PC>(sword);
 
         // the camera and its HUD
         GameObject cameraObject = Make("MainCamera", null, new Vector3(0, 9, -5));
@@ -214,7 +221,8 @@ public static class Program
         Enemy_PC enemy = Add<Enemy_PC>(enemyObject);
         GameObject enemyBody = Make("EnemyBody", enemyObject.transform, Vector3.zero, 8);
         Add<Renderer>(enemyBody);
-        enemy.stopHidingAnimation = Clip("stopHiding", 0.5f);
+        enemy.stopHidingAnimation = Clip("stopHiding", 0.5f, (0.5f, "StoppedHiding"));
+        Add<EnemyBody_PC>(enemyBody);
         enemy.hidingAnimation = Animate(enemyBody, Clip("hide", 0.5f), enemy.stopHidingAnimation);
         enemy.bulletSpawnPoint = Make("BulletSpawn", enemyObject.transform, new Vector3(0, 0, 0.8f)).transform;
         enemy.waypointList.Add(Make("Waypoint1", null, new Vector3(1, 0.5f, 14)).transform);
@@ -238,6 +246,7 @@ public static class Program
         GameObject bullet = Make("Bullet", null, Vector3.zero);
         Add<Rigidbody>(bullet).useGravity = false;
         Box(bullet, new Vector3(0.2f, 0.2f, 0.2f), true);
+        Add<Bullet_PC>(bullet);
         Add<Renderer>(bullet);
         enemy.bulletPrefab = Prefab(bullet);
         enemy.goldPrefab = Prefab(Gold(Vector3.zero));

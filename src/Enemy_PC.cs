@@ -94,8 +94,8 @@ public class Enemy_PC : MonoBehaviour {
 				}
 			}
 		}else{
-			// While the surfacing animation plays the enemy does nothing; stoppingHiding is never
-			// cleared in this class.
+			// While the surfacing animation plays the enemy does nothing; its end event clears
+			// stoppingHiding through StoppedHiding.
 			if(stoppingHiding){return;}
 			float distToPlayer = (player.transform.position - transform.position).magnitude;
 			if(hiding){
@@ -170,6 +170,13 @@ public class Enemy_PC : MonoBehaviour {
 			}
 			smoothLookAtScript.target = waypointList[currentWaypoint];
 		}
+	}
+
+	public void StoppedHiding(){
+		stoppingHiding = false;
+		//restore colliders
+		gameObject.layer = normalLayer;
+		transform.GetChild(0).gameObject.layer = normalLayer;
 	}
 
 	public void TakeDamage(float damage){

@@ -128,13 +128,24 @@ public class PlayLevelTests
     }
 
     [Fact]
-    public void EnemyHidesWhenThePlayerComesClose()
+    public void EnemyHidesWhenThePlayerComesCloseAndSurfacesWhenFar()
     {
         string output = Run.Level(1, "wait 3", "mouse 400 450", "wait 6");
         Assert.True(Enemy.hiding);
         Assert.Contains("[audio] Enemy one-shot sink", output);
         Assert.Equal(Enemy.sinkingLayer, Enemy.gameObject.layer);
         Assert.Equal(Enemy.sinkingLayer, Enemy.transform.GetChild(0).gameObject.layer);
+        // surfaces once the player is stopHidingDistance away, then carries on shooting
+        Vector3 enemy = Enemy.transform.position;
+        Player.transform.position = new Vector3(enemy.x, 1, enemy.z - 4);
+        Run.Commands("wait 0.02");
+        Assert.True(Enemy.stoppingHiding);
+        Assert.Contains("playing stopHiding", Shown("EnemyBody"));
+        Run.Commands("wait 0.5");
+        Assert.False(Enemy.stoppingHiding);
+        Assert.Equal(Enemy.normalLayer, Enemy.gameObject.layer);
+        Assert.Equal(Enemy.normalLayer, Enemy.transform.GetChild(0).gameObject.layer);
+        Assert.Contains(Run.Commands("wait 2").Split('\n'), l => l.StartsWith("[audio] Enemy one-shot fire"));
     }
 
     [Fact]
@@ -148,18 +159,35 @@ public class PlayLevelTests
     }
 
     [Fact]
-    public void EnemyDiesAndDropsGoldAHeartAndADeathNoise()
+    public void ThrustsHurtTheEnemyOnceEachUntilItDiesAndDrops()
     {
         Run.Level(1, "wait 0.1");
-        Enemy.TakeDamage(1);
+        Enemy.walkSpeed = 0;
+        // behind the enemy, the sword overlapping it
+        Player.transform.position = new Vector3(0, 1, 7.5f);
+        Run.Commands("wait 0.1", "down 0", "wait 0.06");
+        Assert.Equal(2, Enemy.health);
+        Run.Commands("up 0", "wait 0.3");
         Assert.Equal(1, Enemy.health);
-        string output = Run.Commands("wait 0.02");
-        Enemy.TakeDamage(1);
-        output += Run.Commands("wait 0.02");
+        string output = Run.Commands("down 0", "wait 0.02", "up 0", "wait 0.3");
         Assert.Null(Enemy);
         Assert.Equal(Run.Count(output, "Dropping gold"), Run.Named("Gold(Clone)").Length);
         Assert.Single(Run.Named("Heart(Clone)"));
         Assert.Equal(Camera.main.transform, Run.Named("DeathNoise(Clone)").Single().GetComponent<SmoothLookAt_PC>().target);
+    }
+
+    [Fact]
+    public void BulletsReachingThePlayerTakeAHeartButNotWhileInvincible()
+    {
+        Run.Level(1, "wait 0.1");
+        Enemy.walkSpeed = 0;
+        Player.invincibilityTimeAfterHit = 100;
+        Player.transform.position = Enemy.transform.position + Enemy.transform.forward * 4 + Vector3.up * 0.5f;
+        string output = Run.Commands("wait 4");
+        Assert.True(output.Split('\n').Count(l => l.StartsWith("[audio] Enemy one-shot fire")) >= 3);
+        Assert.Equal(1, Run.Count(output, "Ow! 2"));
+        Assert.Equal(2, Player.hearts);
+        Assert.True(Run.Named("Bullet(Clone)").Length <= 1, "the bullets that reached the player are gone");
     }
 
     [Fact]
