@@ -8,10 +8,14 @@ using Object = UnityEngine.Object;
 public static class Program
 {
     public const float FrameLength = 0.02f;
+    /// <summary>With --record DIR: the player records, and on quit the generated scripts are written here from its templates.</summary>
+    public static string recordingFolder;
 
     public static void Main(string[] args)
     {
-        Start(args.Length > 0 ? int.Parse(args[0]) : 0);
+        int record = Array.IndexOf(args, "--record");
+        if (record >= 0) recordingFolder = args[record + 1];
+        Start(args.Length > 0 && record != 0 ? int.Parse(args[0]) : 0);
         Commands(Console.In);
         Application.Quit();
     }
@@ -153,6 +157,8 @@ public static class Program
         player.minWalkSpeedWithShield = 0.5f;
         player.maxWalkSpeedWithShield = 1.5f;
         player.playingBack = level == 0;
+        player.recording = recordingFolder != null;
+        player.recordingFolder = recordingFolder ?? player.recordingFolder;
         GameObject body = Make("Body", playerObject.transform, Vector3.zero, 11);
         player.bodyAnimation = Animate(body, player.quickStab);
         Add<PlayerBody_PC>(body);

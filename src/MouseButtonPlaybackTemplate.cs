@@ -16,6 +16,7 @@ public class MouseButtonPlaybackTemplate : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		player = FindObjectOfType(typeof(Player_PC)) as Player_PC;
+		// GOES HERE
 		// An empty stateList throws here, since current starts at 0.
 		nextPlayback = stateList[current].eventTime;
 	}

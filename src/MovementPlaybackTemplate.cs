@@ -18,6 +18,7 @@ public class MovementPlaybackTemplate : MonoBehaviour
 	void Start () 
     {
 		player = FindObjectOfType( typeof( Player_PC ) ) as Player_PC;
+		// GOES HERE
 		nextPlayback = interval;
     }
 	

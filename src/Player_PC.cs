@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.IO;
 
 public class Player_PC : MonoBehaviour {
 
@@ -43,6 +44,8 @@ public class Player_PC : MonoBehaviour {
 	public Wallet wallet;
 	//recording vars
 	public bool recording;
+	//where the recorders read their templates and write the generated scripts
+	public string recordingFolder = "E:\\Users\\Administrator\\Documents\\Potato of Time LD26\\Assets\\Post-Compo Version\\Scripts\\Recording";
 	public bool playingBack;
 	public List<Vector3> recordingMovementList = new List<Vector3>();
 	public bool fire2Held;
@@ -273,5 +276,16 @@ public class Player_PC : MonoBehaviour {
 
 	void OnApplicationQuit() {
 		if(!recording){return;}
+		//copy the RecordedPlayerMovement template
+		string template = File.ReadAllText(Path.Combine(recordingFolder, "RecordedPlayerMovementTemplate.cs"));
+		template = template.Replace("RecordedPlayerMovementTemplate", "RecordedPlayerMovement");
+		int startIndex = template.IndexOf("// GOES HERE");
+		string injectedString = "\n";
+		foreach(Vector3 position in recordingMovementList){
+			injectedString += "\t\tplayer.recordingMovementList.Add( new Vector3(" + position.x + "f, " + position.y + "f, " + position.z + "f) );\n";
+		}
+		//inject the code into the template and write it out
+		template = template.Insert(startIndex + "// GOES HERE".Length, injectedString);
+		File.WriteAllText(Path.Combine(recordingFolder, "RecordedPlayerMovement.cs"), template);
 	}
 }

@@ -89,7 +89,7 @@ public class RecordMouseState : MonoBehaviour
 
         // CODE GENERATION HERE
         // Copy the MouseButtonPlayback template
-        string template = File.ReadAllText( "E:\\Users\\Administrator\\Documents\\Potato of Time LD26\\Assets\\Post-Compo Version\\Scripts\\Recording\\MouseButtonPlaybackTemplate.cs" );
+        string template = File.ReadAllText( Path.Combine( player.recordingFolder, "MouseButtonPlaybackTemplate.cs" ) );
         // Replaces every occurrence of the name, the class declaration included, so the written
         // file declares MouseButtonPlayback.
         template = template.Replace( "MouseButtonPlaybackTemplate", "MouseButtonPlayback" );
@@ -125,6 +125,6 @@ public class RecordMouseState : MonoBehaviour
         template = template.Insert( startIndex+"// GOES HERE".Length, injectedString );
 
         // Write the file out to disk
-        File.WriteAllText("E:\\Users\\Administrator\\Documents\\Potato of Time LD26\\Assets\\Post-Compo Version\\Scripts\\Recording\\MouseButtonPlayback.cs", template);
+        File.WriteAllText(Path.Combine( player.recordingFolder, "MouseButtonPlayback.cs" ), template);
     }
 }

@@ -54,7 +54,7 @@ public class RecordMovement : MonoBehaviour
 
 		// CODE GENERATION HERE
 		// Copy the MovementPlayback template
-        string template = File.ReadAllText( "E:\\Users\\Administrator\\Documents\\Potato of Time LD26\\Assets\\Post-Compo Version\\Scripts\\Recording\\MovementPlaybackTemplate.cs" );
+        string template = File.ReadAllText( Path.Combine( player.recordingFolder, "MovementPlaybackTemplate.cs" ) );
         // The object's name becomes part of the class and file name, so it must be valid in a C#
         // identifier. Each recorded object gets its own class.
         template = template.Replace( "MovementPlaybackTemplate", "MovementPlayback"+gameObject.name );
@@ -73,6 +73,6 @@ public class RecordMovement : MonoBehaviour
         template = template.Insert( startIndex+"// GOES HERE".Length, injectedString );
 
         // Write the file out to disk
-        File.WriteAllText("E:\\Users\\Administrator\\Documents\\Potato of Time LD26\\Assets\\Post-Compo Version\\Scripts\\Recording\\MovementPlayback"+gameObject.name+".cs", template);
+        File.WriteAllText(Path.Combine( player.recordingFolder, "MovementPlayback"+gameObject.name+".cs" ), template);
     }
 }
