@@ -126,7 +126,7 @@ public class Enemy_PC : MonoBehaviour {
 				audio.Stop();
 				audio.PlayOneShot(hidingSound);
 				//sink
-				rigidbody.useGravity = false;
+				rigidbody.useGravity = true;
 				//remove colliders
 				gameObject.layer = sinkingLayer;
 				transform.GetChild(0).gameObject.layer = sinkingLayer;

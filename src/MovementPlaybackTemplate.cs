@@ -38,7 +38,7 @@ public class MovementPlaybackTemplate : MonoBehaviour
 		if ( current < (positionList.Count-2) && nextPlayback <= 0 )
 		{
 			current++;
-			nextPlayback = interval;
+			nextPlayback += interval;
 		}
 		// t falls from 1 to 0 as the timer runs down. With interval 0.5 and timer 0.125, t is
 		// 0.25: three quarters of the way from current to current+1. Lerp clamps t, so a negative

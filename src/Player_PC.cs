@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class Player_PC : MonoBehaviour {
 
@@ -229,12 +230,11 @@ public class Player_PC : MonoBehaviour {
 	}
 	/// <summary>
 	/// Called by the shield animation's event. While Fire2 is held the clip freezes with the shield
-	/// up; if the button is already released the player counts as shielded.
+	/// up and the player counts as shielded; if the button is already released the clip plays on.
 	/// </summary>
 	public void ShieldUp(){
 		if(Input.GetButton("Fire2") || fire2Held){
 			shieldAnimation[raiseShield.name].speed = 0f;
-		}else{
 			shielded = true;
 		}
 	}
@@ -282,7 +282,7 @@ public class Player_PC : MonoBehaviour {
 		int startIndex = template.IndexOf("// GOES HERE");
 		string injectedString = "\n";
 		foreach(Vector3 position in recordingMovementList){
-			injectedString += "\t\tplayer.recordingMovementList.Add( new Vector3(" + position.x + "f, " + position.y + "f, " + position.z + "f) );\n";
+			injectedString += "\t\tplayer.recordingMovementList.Add( new Vector3(" + position.x.ToString(CultureInfo.InvariantCulture) + "f, " + position.y.ToString(CultureInfo.InvariantCulture) + "f, " + position.z.ToString(CultureInfo.InvariantCulture) + "f) );\n";
 		}
 		//inject the code into the template and write it out
 		template = template.Insert(startIndex + "// GOES HERE".Length, injectedString);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 public class RecordMouseState : MonoBehaviour 
@@ -115,7 +116,7 @@ public class RecordMouseState : MonoBehaviour
             }
 
             injectedString += "        state.eventTime = ";
-            injectedString += state.eventTime + "f;\n";
+            injectedString += state.eventTime.ToString(CultureInfo.InvariantCulture) + "f;\n";
 
             injectedString += "        stateList.Add( state );\n";
         }

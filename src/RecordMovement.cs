@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 /// <summary>
@@ -35,13 +36,13 @@ public class RecordMovement : MonoBehaviour
 			return;
 		}
 
-        // The leftover past zero is dropped on reset, so samples are never closer together than
-        // the interval.
+        // The leftover past zero carries into the next wait, so samples keep the interval's spacing
+        // on average whatever the frame times.
         nextRecording -= Time.deltaTime;
         if ( nextRecording <= 0 )
         {
             positionList.Add(transform.position);
-            nextRecording = recordingInterval;
+            nextRecording += recordingInterval;
         }
     }
     void OnApplicationQuit()
@@ -61,11 +62,11 @@ public class RecordMovement : MonoBehaviour
 		
 		int startIndex = template.IndexOf( "// GOES HERE" );
         // The interval goes first, so playback steps at the spacing the points were sampled at.
-        string injectedString = "\n        interval = "+recordingInterval+"f;\n\n";
+        string injectedString = "\n        interval = "+recordingInterval.ToString(CultureInfo.InvariantCulture)+"f;\n\n";
 		foreach( Vector3 position in positionList )
 		{
 			injectedString += "        positionList.Add( new Vector3(";
-			injectedString += position.x+"f, "+position.y+"f, "+position.z;
+			injectedString += position.x.ToString(CultureInfo.InvariantCulture)+"f, "+position.y.ToString(CultureInfo.InvariantCulture)+"f, "+position.z.ToString(CultureInfo.InvariantCulture);
 			injectedString += "f) );\n";
 		}
 		

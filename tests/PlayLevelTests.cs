@@ -52,8 +52,8 @@ public class PlayLevelTests
         Assert.InRange(distance, 2.5f, 5.5f);
         Assert.InRange(Player.walkSpeed, 0.2f, 2.9f);
         Run.Commands("mouse 400 600", "down 1", "wait 0.5");
-        // the shield freezes near the middle of raiseShield, where the speed is nearly all shield speed
-        Assert.InRange(Player.walkSpeed, Player.maxWalkSpeedWithShield, Player.maxWalkSpeedWithShield + 0.2f);
+        // once the shield is up the player walks at the lowest shield speed
+        Assert.Equal(Player.minWalkSpeedWithShield, Player.walkSpeed);
         Run.Commands("up 1", "wait 0.02");
         Player.minWalkSpeedWithShield = Player.maxWalkSpeedWithShield = 10;
         float z = Player.transform.position.z;
@@ -81,9 +81,9 @@ public class PlayLevelTests
         Run.Commands("up 1", "wait 0.02");
         Assert.Equal(1, Player.shieldAnimation["raiseShield"].speed);
         Assert.False(Player.shielded);
-        // released before the ShieldUp event: the player counts as shielded
+        // released before the ShieldUp event: the shield is not up
         Run.Commands("down 1", "wait 0.1", "up 1", "wait 0.3");
-        Assert.True(Player.shielded);
+        Assert.False(Player.shielded);
     }
 
     [Fact]
@@ -132,6 +132,7 @@ public class PlayLevelTests
     {
         string output = Run.Level(1, "wait 3", "mouse 400 450", "wait 6");
         Assert.True(Enemy.hiding);
+        Assert.True(Enemy.rigidbody.useGravity, "it sinks under gravity");
         Assert.Contains("[audio] Enemy one-shot sink", output);
         Assert.Equal(Enemy.sinkingLayer, Enemy.gameObject.layer);
         Assert.Equal(Enemy.sinkingLayer, Enemy.transform.GetChild(0).gameObject.layer);

@@ -32,7 +32,13 @@ public class RecordingTests
         foreach (string template in new[] { "MouseButtonPlaybackTemplate.cs", "MovementPlaybackTemplate.cs", "RecordedPlayerMovementTemplate.cs" })
             File.Copy(Path.Combine(AppContext.BaseDirectory, "../../../../src", template), Path.Combine(folder, template));
         Program.recordingFolder = folder;
-        try { Run.Level(1, "wait 0.1", "down 0", "wait 0.1", "up 0", "mouse 400 500", "wait 1", "down 1", "wait 0.1", "up 1", "wait 0.1", "quit"); }
+        try
+        {
+            // an interval that the 0.02 s frames don't divide
+            Run.Level(1);
+            Run.Named("slaTarget")[0].GetComponent<RecordMovement>().recordingInterval = 0.05f;
+            Run.Commands("wait 0.1", "down 0", "wait 0.1", "up 0", "mouse 400 500", "wait 1", "down 1", "wait 0.1", "up 1", "wait 0.1", "quit");
+        }
         finally { Program.recordingFolder = null; }
 
         string clicks = Generated(folder, "MouseButtonPlayback.cs", "MouseButtonPlayback");
@@ -44,9 +50,10 @@ public class RecordingTests
         Assert.Contains("nextPlayback = stateList[current].eventTime;", clicks.Substring(clicks.IndexOf("stateList.Add( state );")));
 
         string movement = Generated(folder, "MovementPlaybackslaTarget.cs", "MovementPlaybackslaTarget");
-        Assert.StartsWith(Marker + "\n        interval = 0.5f;", movement);
+        Assert.StartsWith(Marker + "\n        interval = 0.05f;", movement);
         Assert.Equal(Run.Named("slaTarget")[0].GetComponent<RecordMovement>().positionList, Positions(movement));
-        Assert.True(Positions(movement).Length >= 2);
+        // one sample an interval over the 1.4 s run
+        Assert.InRange(Positions(movement).Length, 27, 28);
 
         Vector3[] walked = Positions(Generated(folder, "RecordedPlayerMovement.cs", "RecordedPlayerMovement"));
         Assert.Equal(Run.Find<Player_PC>().recordingMovementList, walked);
