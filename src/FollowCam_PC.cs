@@ -58,29 +58,29 @@ public class FollowCam_PC : MonoBehaviour {
 		}else if(aspect <= aspect5_4){
 			Debug.Log("Using 5:4 aspect");
 			float offset = aspect5_4 - aspect;
-			// 0.75 is 1.25 minus 0.5, so an aspect of 0.875 lands halfway between the 5:4 and 1:2
+			// The bracket is 0.75 wide, so an aspect of 0.875 lands halfway between the 5:4 and 1:2
 			// anchors.
-			hudParentTransform.position = Vector3.Lerp(gtParent54.position,gtParent12.position,offset/.75f);
+			hudParentTransform.position = Vector3.Lerp(gtParent54.position,gtParent12.position,offset/(aspect5_4 - aspect1_2));
 		}else if(aspect <= aspect4_3){
 			Debug.Log("Using 4:3 aspect");
 			float offset = aspect4_3 - aspect;
-			hudParentTransform.position = Vector3.Lerp(gtParent43.position,gtParent54.position,offset/0.083333015f);
+			hudParentTransform.position = Vector3.Lerp(gtParent43.position,gtParent54.position,offset/(aspect4_3 - aspect5_4));
 		}else if(aspect <= aspect3_2){
 			Debug.Log("Using 3:2 aspect");
 			float offset = aspect3_2 - aspect;
-			hudParentTransform.position = Vector3.Lerp(gtParent32.position,gtParent43.position,offset/0.16666698f);
+			hudParentTransform.position = Vector3.Lerp(gtParent32.position,gtParent43.position,offset/(aspect3_2 - aspect4_3));
 		}else if(aspect <= aspect16_10){
 			Debug.Log("Using 16:10 aspect");
 			float offset = aspect16_10 - aspect;
-			hudParentTransform.position = Vector3.Lerp(gtParent1610.position,gtParent32.position,offset/0.100000024f);
+			hudParentTransform.position = Vector3.Lerp(gtParent1610.position,gtParent32.position,offset/(aspect16_10 - aspect3_2));
 		}else if(aspect <= aspect16_9){
 			Debug.Log("Using 16:9 aspect");
 			float offset = aspect16_9 - aspect;
-			hudParentTransform.position = Vector3.Lerp(gtParent169.position,gtParent1610.position,offset/0.177778f);
+			hudParentTransform.position = Vector3.Lerp(gtParent169.position,gtParent1610.position,offset/(aspect16_9 - aspect16_10));
 		}else{
 			Debug.Log("Using 5:1 aspect");
 			float offset = aspect5_1 - aspect;
-			hudParentTransform.position = Vector3.Lerp(gtParent51.position,gtParent169.position,offset/3.2222219f);
+			hudParentTransform.position = Vector3.Lerp(gtParent51.position,gtParent169.position,offset/(aspect5_1 - aspect16_9));
 		}
 	}
 	
