@@ -61,8 +61,8 @@ public class Player_PC : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		//get all those objects and add them to the list
-		ObjectOfInterest[] oobjectOfInterest = FindObjectsOfType(typeof(ObjectOfInterest)) as ObjectOfInterest[];
-		foreach (ObjectOfInterest objectOfInterest in oobjectOfInterest){
+		ObjectOfInterest[] foundObjectsOfInterest = FindObjectsOfType(typeof(ObjectOfInterest)) as ObjectOfInterest[];
+		foreach (ObjectOfInterest objectOfInterest in foundObjectsOfInterest){
 			objectsOfInterest.Add(objectOfInterest.transform);
 		}
 		//locked into the xz
@@ -81,8 +81,8 @@ public class Player_PC : MonoBehaviour {
 
 	void FaceMouse () {
 		//face the mouse
-		Vector3 mousePositionPlusACoupleAnoints = Input.mousePosition;
-		mousePositionPlusACoupleAnoints.z = 100;
+		Vector3 mousePoint = Input.mousePosition;
+		mousePoint.z = 100;
 
 		//now raycast baby!
 		Ray camRay = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -92,15 +92,15 @@ public class Player_PC : MonoBehaviour {
 		// TIL that maxDistance is a default parameter in Physics.Raycast(camera.ray, hit) this is a hateful hack
 		// Notice we are omitting our own layers
 		if(Physics.Raycast (camRay, out hit, Mathf.Infinity,~(1<<playerLayer|1<<shieldLayer|1<<swordLayer|1<<ignoreRaycastLayer|1<<transparentFXLayer))){
-			mousePositionPlusACoupleAnoints = hit.point;
+			mousePoint = hit.point;
 		}else{
 			//just use a shitty flat angle
-			mousePositionPlusACoupleAnoints = Camera.main.ScreenToWorldPoint(mousePositionPlusACoupleAnoints);
+			mousePoint = Camera.main.ScreenToWorldPoint(mousePoint);
 		}
 
 		//but still lock this guy in the xz
-		mousePositionPlusACoupleAnoints.y = transform.position.y;
-		slaTarget.position = mousePositionPlusACoupleAnoints;
+		mousePoint.y = transform.position.y;
+		slaTarget.position = mousePoint;
 
 
 		// Any real angle is at most 180, so the first object always wins; with an empty list

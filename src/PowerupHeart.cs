@@ -26,8 +26,8 @@ public class PowerupHeart : MonoBehaviour {
 		smallTimeLeft -= Time.deltaTime;
 		// The heart grows from smallScale to bigScale over smallTimeTotal seconds; Lerp clamps it
 		// once the time is up.
-		float parameter = Mathf.Lerp(bigScale, smallScale, smallTimeLeft/smallTimeTotal);
-		bottom.localScale = Vector3.one * parameter;
+		float scale = Mathf.Lerp(bigScale, smallScale, smallTimeLeft/smallTimeTotal);
+		bottom.localScale = Vector3.one * scale;
 	}
 	
 	void OnTriggerEnter (Collider other){
